@@ -54,8 +54,9 @@ namespace Teikningaleit
                 IExplorerProcess.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Minimized;
                 IExplorerProcess.StartInfo.Arguments = Garđabærhttp;
                 IExplorerProcess.Start();
-                // The base site is opened minimized and its window is asked to close before the
-                // search URL is started on the same Process object.
+                // The base site is opened minimized and, once its window is up, asked to close
+                // before the search URL is started on the same Process object.
+                IExplorerProcess.WaitForInputIdle();
                 IExplorerProcess.CloseMainWindow();
                 /// <summary>
                 /// Send search for landnr in search field
