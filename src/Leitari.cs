@@ -49,10 +49,10 @@ namespace Teikningaleit
                 /// Start new IE process and go to site
                 /// </summary>
 
-                string Garđabærhttp = @"http://map.hafnarfjordur.is:81";
+                string Hafnarfjordurhttp = @"http://map.hafnarfjordur.is:81";
                 IExplorerProcess.StartInfo.FileName = "IExplore.exe";
                 IExplorerProcess.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Minimized;
-                IExplorerProcess.StartInfo.Arguments = Garđabærhttp;
+                IExplorerProcess.StartInfo.Arguments = Hafnarfjordurhttp;
                 IExplorerProcess.Start();
                 // The base site is opened minimized and, once its window is up, asked to close
                 // before the search URL is started on the same Process object.
@@ -61,13 +61,13 @@ namespace Teikningaleit
                 /// <summary>
                 /// Send search for landnr in search field
                 /// </summary>
-                string Garđabærhttpsearch = @"http://map.hafnarfjordur.is:81/drawings/search_drawings.cfm?search_landnr=";
+                string Hafnarfjordurhttpsearch = @"http://map.hafnarfjordur.is:81/drawings/search_drawings.cfm?search_landnr=";
 
                 IExplorerProcess.StartInfo.FileName = "IExplore.exe";
                 IExplorerProcess.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Maximized;
                 // The parcel number is appended as plain decimal text. For example, 123456 gives
                 // ...search_landnr=123456.
-                IExplorerProcess.StartInfo.Arguments = Garđabærhttpsearch + landnr.ToString();
+                IExplorerProcess.StartInfo.Arguments = Hafnarfjordurhttpsearch + landnr.ToString();
                 IExplorerProcess.Start();
 
             }
